@@ -26,6 +26,9 @@ namespace UI
                 {
                     _value = value;
                     PropertyChanged(this, new PropertyChangedEventArgs("Value"));
+                    // Mono's bindings refresh a control only on these events, so both views follow.
+                    IntValueChanged(this, EventArgs.Empty);
+                    StrValueChanged(this, EventArgs.Empty);
                 }
             }
 
@@ -33,6 +36,8 @@ namespace UI
             /// Starts with an empty handler, so raising the event never needs a null check.
             /// </summary>
             public event PropertyChangedEventHandler PropertyChanged = (e, j) => { };
+            public event EventHandler IntValueChanged = (e, j) => { };
+            public event EventHandler StrValueChanged = (e, j) => { };
         }
 
         public class ResValue : MappedDouble
@@ -47,10 +52,12 @@ namespace UI
             public override int IntValue
             {
                 // The slider position is the power of two above 128. For example, 1024 gives 3.
-                get { return (int)Math.Round(Math.Log(Value / 128) / Math.Log(2)); }
+                // Clamped to the slider's 0 to 6, so that typed values outside 128..8192 still give
+                // a valid position.
+                get { return Math.Max(Math.Min((int)Math.Round(Math.Log(Value / 128) / Math.Log(2)), 6), 0); }
                 // This is the inverse of the getter. With the slider maximum of 6, it spans 128 to
-                // 8192.
-                set { Value = MinValue << value; }
+                // 8192. The position the value already has changes nothing, so a typed 1000 stays.
+                set { if (value != IntValue) Value = MinValue << value; }
             }
 
             public override string StrValue
@@ -80,9 +87,13 @@ namespace UI
                 get { return Math.Max(Math.Min((int)Math.Round(10 * (Value - _min) / (_max - _min)), 10), 0); }
                 set
                 {
-                    Value = (value / 10.0) * (_max - _min) + _min;
-                    // Keeps the text box in step when the slider moves.
-                    _strBackup = Value.ToString();
+                    // The position the value already has changes nothing, so a typed 0.73 stays.
+                    if (value == IntValue) return;
+                    double mapped = (value / 10.0) * (_max - _min) + _min;
+                    // Keeps the text box in step when the slider moves. Set before Value, whose
+                    // change refreshes the box.
+                    _strBackup = mapped.ToString();
+                    Value = mapped;
                 }
             }
 
