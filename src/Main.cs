@@ -63,7 +63,9 @@ namespace UI
             public override string StrValue
             {
                 get { return Value.ToString(); }
-                set { Value = double.Parse(value); }
+                // Value changes only on a successful parse, so an emptied or partly typed box does not
+                // throw from the binding.
+                set { try { Value = double.Parse(value); } catch (Exception) { } }
             }
         }
 
@@ -127,8 +129,9 @@ namespace UI
             _contrastText.DataBindings.Add("Text", _contrastValue, "StrValue", false, DataSourceUpdateMode.OnPropertyChanged);
             _contrastSlider.DataBindings.Add("Value", _contrastValue, "IntValue", false, DataSourceUpdateMode.OnPropertyChanged);
             // Runs after the bindings, so the loaded values reach the controls. CreateSubKey opens
-            // the key, or creates it on first run.
-            ReadSettings(Registry.CurrentUser.CreateSubKey(@"Software\RenmeRex\Baker"));
+            // the key, or creates it on first run; it is closed once read.
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\RenmeRex\Baker"))
+                ReadSettings(key);
         }
 
         [System.Runtime.InteropServices.DllImport("Baker.dll")]

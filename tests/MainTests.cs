@@ -152,6 +152,10 @@ namespace UI.Tests
                 Assert.Equal(3, Slider(form, "_resSlider").Value);
                 Assert.Equal("1000", ExportedSetting(form, "EdgeMap.Resolution"));
 
+                form.Controls["_resText"].Text = "";
+                Assert.Equal("", form.Controls["_resText"].Text);
+                Assert.Equal("1000", ExportedSetting(form, "EdgeMap.Resolution"));
+
                 form.Controls["_resText"].Text = "2";
                 Assert.Equal(0, Slider(form, "_resSlider").Value);
 
