@@ -46,7 +46,7 @@ namespace UI
 
             public ResValue()
             {
-                Value = 128;
+                Value = MinValue;
             }
 
             public override int IntValue
@@ -54,7 +54,7 @@ namespace UI
                 // The slider position is the power of two above 128. For example, 1024 gives 3.
                 // Clamped to the slider's 0 to 6, so that typed values outside 128..8192 still give
                 // a valid position.
-                get { return Math.Max(Math.Min((int)Math.Round(Math.Log(Value / 128) / Math.Log(2)), 6), 0); }
+                get { return Math.Max(Math.Min((int)Math.Round(Math.Log(Value / MinValue) / Math.Log(2)), 6), 0); }
                 // This is the inverse of the getter. With the slider maximum of 6, it spans 128 to
                 // 8192. The position the value already has changes nothing, so a typed 1000 stays.
                 set { if (value != IntValue) Value = MinValue << value; }
