@@ -35,9 +35,9 @@ namespace UI
             /// <summary>
             /// Starts with an empty handler, so raising the event never needs a null check.
             /// </summary>
-            public event PropertyChangedEventHandler PropertyChanged = (e, j) => { };
-            public event EventHandler IntValueChanged = (e, j) => { };
-            public event EventHandler StrValueChanged = (e, j) => { };
+            public event PropertyChangedEventHandler PropertyChanged = (sender, e) => { };
+            public event EventHandler IntValueChanged = (sender, e) => { };
+            public event EventHandler StrValueChanged = (sender, e) => { };
         }
 
         public class ResValue : MappedDouble
@@ -117,7 +117,7 @@ namespace UI
         private MappedDouble _contrastValue = new NrmValue(0, 1);
         private MappedDouble _thresholdValue = new NrmValue(0, 1);
 
-        public event PropertyChangedEventHandler PropertyChanged = (e, j) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, e) => { };
 
         public Main()
         {
